@@ -5,7 +5,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
-using sellaVex;
+using gnMsgBox;
 using lanroVio;
 using Microsoft.Data.SqlClient;
 

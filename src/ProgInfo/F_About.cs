@@ -1,0 +1,7 @@
+namespace ProgInfo
+{
+    public class F_About : Form
+    {
+        public string ConnString { get; set; } = "";
+    }
+}

@@ -1,0 +1,7 @@
+namespace ProgInfo
+{
+    public class F_HelpWindow : Form
+    {
+        public F_HelpWindow(string module, string tag) { }
+    }
+}

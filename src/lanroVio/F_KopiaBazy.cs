@@ -1,0 +1,6 @@
+namespace lanroVio
+{
+    public class F_KopiaBazy : Form
+    {
+    }
+}

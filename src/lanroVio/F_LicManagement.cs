@@ -1,0 +1,7 @@
+namespace lanroVio
+{
+    public class F_LicManagement : Form
+    {
+        public F_LicManagement(bool onlyForThisApp) { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace lanroVio
+{
+    public class F_ReadLicence : Form
+    {
+        public F_ReadLicence(string connStr, bool onlyForThisApp) { }
+    }
+}
