@@ -164,7 +164,8 @@ namespace GN_Admin
             // date.
             lblLicencja.Text = "Licencja nr: " + CommonInfo.LicenceNo + (CommonInfo.LicenceType == "U" ? " bezterminowa" : " ważna do " + lc.LicData.ToShortDateString());
 
-            Text += " z dnia " + lc.LicAppBuildDate.ToShortDateString();
+            // A new login through the change-connection menu replaces the build date added before.
+            Text = Text.Split(new[] { " z dnia " }, StringSplitOptions.None)[0] + " z dnia " + lc.LicAppBuildDate.ToShortDateString();
 
             Telemetry.Capture("application_started", null);
 

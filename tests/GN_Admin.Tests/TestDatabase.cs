@@ -8,13 +8,14 @@ namespace GN_Admin.Tests
     public sealed class TestDatabase : IDisposable
     {
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "gn_admin_" + Guid.NewGuid().ToString("N"));
-        public string ConnectionString => "Data Source=localhost;Initial Catalog=TEST;User ID=sa;Password=x";
+        /// <summary>The program's own connection setting: its catalog, DEV, is a file in Folder.</summary>
+        public string ConnectionString => GN_Admin.Properties.Settings.Default.GNConnStr;
 
         public TestDatabase()
         {
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable(SqlConnection.FolderVariable, Folder);
-            File.WriteAllBytes(Path.Combine(Folder, "TEST.db"), new byte[0]);
+            File.WriteAllBytes(Path.Combine(Folder, "DEV.db"), new byte[0]);
             CommonInfo.ConnectionString = ConnectionString;
             Assert.True(CommonInfo.OpenConnection(true));
             Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "schema.sql")));
@@ -26,6 +27,13 @@ namespace GN_Admin.Tests
             foreach (var (name, value) in parameters)
                 cmd.Parameters.AddWithValue(name, value);
             return cmd.ExecuteNonQuery();
+        }
+
+        /// <summary>Adds an active account with a password; returns its ID.</summary>
+        public int AddUser(string login, string password, string type = "U")
+        {
+            Execute("INSERT INTO toolSysUzytkownicy (Login, Nazwa, Typ, Haslo) VALUES (@l, @l, @t, @h)", ("@l", login), ("@t", type), ("@h", F_Login.PasswordHash(password)));
+            return Convert.ToInt32(Scalar($"SELECT ID FROM toolSysUzytkownicy WHERE Login='{login}'"));
         }
 
         public object? Scalar(string sql) => CommonInfo.ReturnSingleValueFromSQL(sql);
