@@ -37,10 +37,10 @@ namespace TorsaTec
             {
                 string filter = string.Empty;
 
-                // Index 0 ("wszyscy") adds no WHERE clause. Any other index goes straight into the
-                // query as the Aktywny value, so index 1 gives " WHERE Aktywny=1".
+                // Index 0 ("wszyscy") adds no WHERE clause; index 1 ("aktywni") gives
+                // " WHERE Aktywny=1" and index 2 ("nieaktywni") " WHERE Aktywny=0".
                 if (cbAktywni.SelectedIndex != 0)
-                    filter = string.Format(" WHERE Aktywny={0}", cbAktywni.SelectedIndex);
+                    filter = string.Format(" WHERE Aktywny={0}", cbAktywni.SelectedIndex == 1 ? 1 : 0);
 
                 // The Aktywny column is shown only for the unfiltered list.
                 dgcAktywny.Visible = cbAktywni.SelectedIndex == 0;

@@ -53,6 +53,7 @@ namespace lanroVio
             accelHash.Add(new AcceleratorKey(Keys.F8),                                       Accelerators.Delete);
             accelHash.Add(new AcceleratorKey(Keys.F5),                                       Accelerators.Print);
             accelHash.Add(new AcceleratorKey(Keys.Alt | Keys.F),                             Accelerators.Filter);
+            accelHash.Add(new AcceleratorKey(Keys.F6),                                       Accelerators.Refresh);
         }
     }
 }

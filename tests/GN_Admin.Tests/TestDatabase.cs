@@ -15,6 +15,7 @@ namespace GN_Admin.Tests
         {
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable(SqlConnection.FolderVariable, Folder);
+            FormSettingStore.Folder = Folder;
             File.WriteAllBytes(Path.Combine(Folder, "DEV.db"), new byte[0]);
             CommonInfo.ConnectionString = ConnectionString;
             Assert.True(CommonInfo.OpenConnection(true));

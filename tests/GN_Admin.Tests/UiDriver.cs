@@ -64,6 +64,13 @@ namespace GN_Admin.Tests
 
         public static void Click(Control parent, string name) => ((Button)Find(parent, name)).PerformClick();
 
+        public static void ClickTool(Control parent, string name) =>
+            parent.Controls.Find("bindingNavi", true).OfType<ToolStrip>().Single().Items[name]!.PerformClick();
+
+        /// <summary>The rows of a window's grid dgMain, as its data source holds them.</summary>
+        public static List<System.Data.DataRowView> GridRows(Control parent) =>
+            ((DataGridView)Find(parent, "dgMain")).Rows.Cast<DataGridViewRow>().Select(r => (System.Data.DataRowView)r.DataBoundItem).ToList();
+
         /// <summary>The open message box, if any.</summary>
         public static Form? MessageBoxForm() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
 
