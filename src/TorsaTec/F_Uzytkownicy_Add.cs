@@ -129,24 +129,14 @@ namespace TorsaTec
             }
         }
 
-        /// <summary>Writes the modules whose access was changed: a module row with Dostep, or Dostep cleared.</summary>
+        /// <summary>Writes the modules whose access was changed; a module without a free licence is refused with a message.</summary>
         private void SaveAccess()
         {
             for (int i = 0; i < _modules.Count; i++)
             {
                 bool granted = clbModuly.GetItemChecked(i);
-                if (granted == _access[_modules[i]])
-                    continue;
-                using var cmd = new SqlCommand(granted
-                    ? "UPDATE toolSysAppsAccess SET Dostep=1 WHERE IDLog=@id AND IDMod=@idMod AND SubModID IS NULL"
-                    : "UPDATE toolSysAppsAccess SET Dostep=0 WHERE IDLog=@id AND IDMod=@idMod", CommonInfo.Conn);
-                cmd.Parameters.AddWithValue("@id", CurrID);
-                cmd.Parameters.AddWithValue("@idMod", _modules[i]);
-                if (cmd.ExecuteNonQuery() == 0 && granted)
-                {
-                    cmd.CommandText = "INSERT INTO toolSysAppsAccess (IDLog, IDMod, Dostep) VALUES (@id, @idMod, 1)";
-                    cmd.ExecuteNonQuery();
-                }
+                if (granted != _access[_modules[i]] && !Licence.SetAccess(CurrID, _modules[i], granted))
+                    gnMsgBox.MsgBox.Show("Brak wolnej licencji modułu " + clbModuly.Items[i] + ".", "Licencje", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 

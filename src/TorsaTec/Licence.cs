@@ -143,6 +143,33 @@ namespace TorsaTec
             }
         }
 
+        /// <summary>
+        /// Gives the user access to the module (a module row of toolSysAppsAccess with Dostep) or
+        /// takes it back; giving it is refused (false) when all the module's licences (LiczbaLic) are held.
+        /// </summary>
+        public static bool SetAccess(int userId, int moduleId, bool granted)
+        {
+            using var cmd = new SqlCommand("SELECT COUNT(DISTINCT AA.IDLog) FROM toolSysAppsAccess AA WHERE AA.IDMod=@idMod AND AA.Dostep=1 AND AA.IDLog<>@id", CommonInfo.Conn);
+            cmd.Parameters.AddWithValue("@id", userId);
+            cmd.Parameters.AddWithValue("@idMod", moduleId);
+            if (granted)
+            {
+                int held = Convert.ToInt32(cmd.ExecuteScalar());
+                cmd.CommandText = "SELECT LiczbaLic FROM toolSysLicencja WHERE IDMod=@idMod";
+                if (held >= Convert.ToInt32(cmd.ExecuteScalar()))
+                    return false;
+            }
+            cmd.CommandText = granted
+                ? "UPDATE toolSysAppsAccess SET Dostep=1 WHERE IDLog=@id AND IDMod=@idMod AND SubModID IS NULL"
+                : "UPDATE toolSysAppsAccess SET Dostep=0 WHERE IDLog=@id AND IDMod=@idMod";
+            if (cmd.ExecuteNonQuery() == 0 && granted)
+            {
+                cmd.CommandText = "INSERT INTO toolSysAppsAccess (IDLog, IDMod, Dostep) VALUES (@id, @idMod, 1)";
+                cmd.ExecuteNonQuery();
+            }
+            return true;
+        }
+
         /// <summary>Whether the user (login or name) has access to the module in toolSysAppsAccess.</summary>
         public bool CheckDefaultAccess(string user)
         {

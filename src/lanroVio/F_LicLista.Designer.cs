@@ -241,7 +241,7 @@ namespace lanroVio
             // 
             // dgcTypLicencji
             // 
-            dgcTypLicencji.DataPropertyName = "TypLic";
+            dgcTypLicencji.DataPropertyName = "TypLicencji";
             dgcTypLicencji.HeaderText = "Typ licencji";
             dgcTypLicencji.Name = "dgcTypLicencji";
             dgcTypLicencji.ReadOnly = true;
