@@ -35,9 +35,9 @@ namespace KsefCertImport
 
         /// <summary>
         /// Rebuilds the binding source and table on each load, so a filter set through FilterIt is
-        /// dropped. cbAktywni index 0 means no condition, and any other index is used directly as
-        /// the Aktywny value. When id is above -1, the row with that ID is made current if it is
-        /// still in the result.
+        /// dropped. cbAktywni index 0 means no condition, index 1 active and index 2 inactive
+        /// users. When id is above -1, the row with that ID is made current if it is still in the
+        /// result.
         /// </summary>
         public void LoadData(int id)
         {
@@ -49,7 +49,7 @@ namespace KsefCertImport
 
                 if (cbAktywni.SelectedIndex != 0)
                 {
-                    warunki = $" WHERE Aktywny={cbAktywni.SelectedIndex}";
+                    warunki = $" WHERE Aktywny={(cbAktywni.SelectedIndex == 1 ? 1 : 0)}";
                 }
                 string query = string.Format(@"SELECT * FROM dbo.toolSysUzytkownicy{0} ORDER BY Login", warunki);
                 SqlCommand sql = new SqlCommand(query, lanroVio.CommonInfo.Conn);

@@ -71,6 +71,19 @@ namespace GN_Admin.Tests
         public static List<System.Data.DataRowView> GridRows(Control parent) =>
             ((DataGridView)Find(parent, "dgMain")).Rows.Cast<DataGridViewRow>().Select(r => (System.Data.DataRowView)r.DataBoundItem).ToList();
 
+        /// <summary>The open file dialog (Mono's), if any.</summary>
+        public static Form? FileDialog() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+
+        /// <summary>Types the path into the open file dialog and confirms it.</summary>
+        public static void AnswerFileDialog(string path)
+        {
+            var dialog = FileDialog()!;
+            dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            dialog.Controls.OfType<Button>().Single(b => b.Text is "Open" or "Save").PerformClick();
+        }
+
+        public static string DataFile(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name);
+
         /// <summary>The open message box, if any.</summary>
         public static Form? MessageBoxForm() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
 
