@@ -116,7 +116,7 @@ namespace Microsoft.Data.SqlClient
             }
             catch (SqliteException e)
             {
-                throw new SqlException(e.Message.Replace("SQLite error" + Environment.NewLine, ""), (int)e.ErrorCode);
+                throw new SqlException(System.Text.RegularExpressions.Regex.Replace(e.Message, @"^SQLite error\s*", ""), (int)e.ErrorCode);
             }
         }
 
