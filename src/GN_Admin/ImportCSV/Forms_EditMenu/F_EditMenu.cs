@@ -36,13 +36,18 @@ namespace GN_Admin.ImportCSV.Forms_EditMenu
                 _column.Name = _column.HeaderText = LB_data_name.Text;
         }
 
+        private bool ColumnInTable()
+        {
+            if (SQLMethods.CheckIfColumnExists(_import.TableName, _column.Name))
+                return true;
+            MessageBox.Show("W tabeli " + _import.TableName + " nie ma kolumny " + _column.Name + ".", "Edycja kolumny", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            return false;
+        }
+
         private void BT_trim_Click(object sender, EventArgs e)
         {
-            if (!SQLMethods.CheckIfColumnExists(_import.TableName, _column.Name))
-            {
-                MessageBox.Show("W tabeli " + _import.TableName + " nie ma kolumny " + _column.Name + ".", "Edycja kolumny", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            if (!ColumnInTable())
                 return;
-            }
             int max = _import.TableColumns()[_column.Name];
             foreach (DataGridViewRow row in _column.DataGridView.Rows)
                 if (max >= 0 && row.Cells[_column.Index].Value is string text && text.Length > max)
@@ -51,11 +56,8 @@ namespace GN_Admin.ImportCSV.Forms_EditMenu
 
         private void BT_repeating_Click(object sender, EventArgs e)
         {
-            if (!SQLMethods.CheckIfColumnExists(_import.TableName, _column.Name))
-            {
-                MessageBox.Show("W tabeli " + _import.TableName + " nie ma kolumny " + _column.Name + ".", "Edycja kolumny", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            if (!ColumnInTable())
                 return;
-            }
             var existing = new HashSet<string>(SQLMethods.ReturnSingleColumn("SELECT [" + _column.Name.Replace("]", "]]") + "] FROM [" + _import.TableName.Replace("]", "]]") + "]"));
             var repeating = new List<string>();
             foreach (DataGridViewRow row in _column.DataGridView.Rows)
