@@ -41,6 +41,9 @@ namespace GN_Admin.ImportCSV
 
         static string Value(TextBox box, string hint, string empty) => box.Text == hint || box.Text.Length == 0 ? empty : box.Text;
 
+        /// <summary>A table or column name as an SQL identifier: in brackets, a ']' doubled.</summary>
+        public static string Quoted(string name) => "[" + name.Replace("]", "]]") + "]";
+
         public string TableName => Value(TB_table, TableHint, "").Trim();
 
         /// <summary>The table's columns: name, maximum length in characters (-1 unlimited or not text).</summary>
@@ -156,7 +159,7 @@ namespace GN_Admin.ImportCSV
             if (!TableExists())
                 return;
             var columns = DGV_data.Columns.Cast<DataGridViewColumn>().ToList();
-            string sql = "INSERT INTO [" + TableName.Replace("]", "]]") + "] (" + string.Join(", ", columns.Select(c => "[" + c.Name.Replace("]", "]]") + "]")) +
+            string sql = "INSERT INTO " + Quoted(TableName) + " (" + string.Join(", ", columns.Select(c => Quoted(c.Name))) +
                          ") VALUES (" + string.Join(", ", columns.Select(c => "@p" + c.Index)) + ")";
             int inserted = 0;
             foreach (DataGridViewRow row in DGV_data.Rows)

@@ -58,7 +58,7 @@ namespace GN_Admin.ImportCSV.Forms_EditMenu
         {
             if (!ColumnInTable())
                 return;
-            var existing = new HashSet<string>(SQLMethods.ReturnSingleColumn("SELECT [" + _column.Name.Replace("]", "]]") + "] FROM [" + _import.TableName.Replace("]", "]]") + "]"));
+            var existing = new HashSet<string>(SQLMethods.ReturnSingleColumn("SELECT " + F_ImportCSV.Quoted(_column.Name) + " FROM " + F_ImportCSV.Quoted(_import.TableName)));
             var repeating = new List<string>();
             foreach (DataGridViewRow row in _column.DataGridView.Rows)
                 if (row.Cells[_column.Index].Value is { } value && existing.Contains(Convert.ToString(value)))
