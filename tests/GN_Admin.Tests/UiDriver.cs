@@ -21,13 +21,19 @@ namespace GN_Admin.Tests
             var deadline = DateTime.Now.AddSeconds(30);
             using var timer = new System.Windows.Forms.Timer { Interval = 50 };
             Exception? failure = null;
+            int running = 0; // steps whose Act has begun and not returned
             timer.Tick += (_, _) =>
             {
+                // A tick inside the loop of a dialog that is about to end waits: the main window is
+                // closed only from its own loop, or Mono never ends Application.Run(main).
+                if (running > 0 && !Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible))
+                    return;
                 if (next >= steps.Length || DateTime.Now > deadline || failure != null)
                 {
-                    timer.Stop();
                     foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToList())
                         form.Close();
+                    if (running > 0) return;
+                    timer.Stop();
                     if (!main.IsDisposed) main.Close();
                     return;
                 }
@@ -40,8 +46,10 @@ namespace GN_Admin.Tests
                     // goes on ticking in a modal window that the step opens.
                     main.BeginInvoke((Action)(() =>
                     {
+                        running++;
                         try { steps[mine].Act(); }
                         catch (Exception e) { failure ??= e; }
+                        finally { running--; }
                     }));
                 }
                 catch (Exception e)
