@@ -71,7 +71,7 @@ namespace GN_Admin.Tests
             string refused = "";
             var listed = new List<string>();
             int selectedRow = -1;
-            string selectedColumn = "";
+            string selectedColumn = "", count = "";
             WithFile(db, "Kod;Nazwa;Uwagi\nK2;Firma bardzo długa;x\nK3;Krót\nka;y\n", true, "Brak",
                 When(() => Grid().Rows.Count == 2, () => Click(Open<F_ImportCSV>()!, "BT_check")),
                 When(() => MessageBoxForm() != null, () => refused = Answer("OK")),
@@ -85,6 +85,7 @@ namespace GN_Admin.Tests
                     var details = Open<F_CharacterLength>()!;
                     var grid = (DataGridView)Find(details, "DGV_missingCells");
                     listed = grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToList();
+                    count = Find(details, "label1").Text;
                     grid.CurrentCell = grid.Rows[0].Cells[0];
                     typeof(F_CharacterLength).GetMethod("JumpToRow", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(details, new object[] { grid, new DataGridViewCellEventArgs(0, 0) });
                     (selectedRow, selectedColumn) = (Grid().CurrentCell.RowIndex, Grid().CurrentCell.OwningColumn.Name);
@@ -92,6 +93,7 @@ namespace GN_Admin.Tests
                 }));
             Assert.Equal("Tabela Brak nie istnieje.", refused);
             Assert.Equal(new[] { "Nazwa|1|18|10", "Uwagi|" + F_ImportCSV.MissingColumn + "|0|0" }, listed);
+            Assert.Equal("Ilość: 2", count);
             Assert.Equal((0, "Nazwa"), (selectedRow, selectedColumn));
         }
 

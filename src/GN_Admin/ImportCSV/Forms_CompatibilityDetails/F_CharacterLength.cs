@@ -29,6 +29,7 @@ public partial class F_CharacterLength : Form
         }
 
         DGV_missingCells.ClearSelection();
+        label1.Text = "Ilość: " + DGV_missingCells.Rows.Count;
     }
 
     private void JumpToRow(object sender, DataGridViewCellEventArgs e)
