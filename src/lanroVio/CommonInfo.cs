@@ -37,6 +37,8 @@ namespace lanroVio
             if (visualStyles)
                 Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An exception thrown by an event handler is shown to the user, and the program goes on.
+            Application.ThreadException += (_, e) => gnMsgBox.MsgBox.Show(e.Exception.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
             Application.Run(mainFormFactory());
             ResetSessionId();
             Conn.Close();
