@@ -53,6 +53,7 @@ namespace lanroVio
             clbUzytkownicy.Items.Clear();
             foreach (DataRow row in _users.Rows)
                 clbUzytkownicy.Items.Add(row["Login"] + " - " + row["Nazwa"], Convert.ToInt32(row["Dostep"]) > 0);
+            clbUzytkownicy.Invalidate(); // Mono paints an item before it stores its check
             _loading = false;
         }
 
