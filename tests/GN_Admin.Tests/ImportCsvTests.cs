@@ -42,7 +42,7 @@ namespace GN_Admin.Tests
         {
             using var db = Database();
             var messages = new List<string>();
-            WithFile(db, "K2;;Gdynia;\r\nK3;FirmaC;Puck;\r\n", false, "Klienci",
+            WithFile(db, "K2;;Gdynia;\r\nK3;FirmaC;Puck;", false, "Klienci",
                 When(() => Grid().Rows.Count == 2, () =>
                 {
                     Grid().Columns[0].Name = "Kod";

@@ -45,20 +45,23 @@ namespace GN_Admin.Tests
         }
 
         [Fact]
-        public void FixIncorrectLineBreaks_joins_a_broken_row_into_the_2_file()
+        public void FixIncorrectLineBreaks_joins_a_broken_row_and_leaves_a_long_one_alone_in_the_2_file()
         {
-            string path = FileWith("ID;Opis;Cena\r\n1;dwie\r\nlinie;5\r\n2;jedna;6\r\n");
+            string path = FileWith("ID;Opis;Cena\r\n1;dwie\r\nlinie;5\r\n2;jedna;6;7\r\n3;trzy;8\r\n");
             CSVParser.FixIncorrectLineBreaks(path, "UTF-8", ";");
             var lines = File.ReadAllLines(path + "2");
-            Assert.Equal(new[] { "ID;Opis;Cena", "1;dwielinie;5", "2;jedna;6" }, lines);
+            Assert.Equal(new[] { "ID;Opis;Cena", "1;dwielinie;5", "2;jedna;6;7", "3;trzy;8" }, lines);
         }
 
         [Fact]
-        public void ConvertToLineBreak_strips_tabs_inside_rows_and_drops_the_piece_after_the_last_separator()
+        public void ConvertToLineBreak_strips_tabs_inside_rows_and_keeps_a_last_row_without_a_separator()
         {
             string path = FileWith("a\tb;c\nd;e\nlast");
             CSVParser.ConvertToLineBreak(path, "UTF-8", "\n");
-            Assert.Equal("ab;c" + Environment.NewLine + "d;e" + Environment.NewLine, File.ReadAllText(path));
+            Assert.Equal("ab;c" + Environment.NewLine + "d;e" + Environment.NewLine + "last" + Environment.NewLine, File.ReadAllText(path));
+            string ended = FileWith("a;b\n");
+            CSVParser.ConvertToLineBreak(ended, "UTF-8", "\n");
+            Assert.Equal("a;b" + Environment.NewLine, File.ReadAllText(ended));
         }
 
         [Fact]

@@ -13,6 +13,7 @@ namespace GN_Admin.Tests
             Assert.True(SQLMethods.CheckIfColumnExists("toolSysUzytkownicy", "Login"));
             Assert.False(SQLMethods.CheckIfColumnExists("toolSysUzytkownicy", "Brak"));
             Assert.False(SQLMethods.CheckIfColumnExists("toolSysUzytkownicy", ""));
+            Assert.Null(SQLMethods.ReturnSingleValue("SELECT NULL"));
         }
 
         [Fact]

@@ -55,8 +55,8 @@ namespace GN_Admin.Common_methods
             }
         }
         /// <summary>
-        /// This always returns true, including when the write is skipped for an unsupported UTF
-        /// variant, so the result does not show that anything was written.
+        /// This returns false when the write is skipped for an unsupported UTF variant, and true
+        /// otherwise.
         /// </summary>
         public static bool WriteWithEncocding(string pathToFileAndName, string text, string encoding)
         {
@@ -78,7 +78,7 @@ namespace GN_Admin.Common_methods
                     // written at all.
                     default:
                         MessageBox.Show("Nieobsługiwany typ enkodowania UTF. :/", "Zapis pliku", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        break;
+                        return false;
                 }
             }
             else if (encoding.Contains("ISO"))

@@ -28,13 +28,9 @@ namespace GN_Admin.Common_methods
                 Filter = FileFilter
             };
 
-            // Only an empty string triggers the default; any other value, null included, is not
-            // assigned to the dialog. The %UserProfile% token is kept literally and is not
-            // expanded.
-            if (InitialDirectory == "")
-            {
-                openFileDialog.InitialDirectory = "C:\\Users\\%UserProfile%\\Desktop";
-            }
+            // An empty string opens the dialog on the user's desktop; any other value, null
+            // included, is given to the dialog as it is.
+            openFileDialog.InitialDirectory = InitialDirectory == "" ? Environment.GetFolderPath(Environment.SpecialFolder.Desktop) : InitialDirectory;
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -161,8 +157,9 @@ namespace GN_Admin.Common_methods
             using (SqlCommand cmd = new SqlCommand(query, CommonInfo.Conn))
             {
                 // The cast throws if the first cell is not a string, for example an int. It gives
-                // null when there are no rows.
-                value = (string)cmd.ExecuteScalar();
+                // null when there are no rows or the cell is NULL.
+                object result = cmd.ExecuteScalar();
+                value = result == DBNull.Value ? null : (string)result;
             }
             return value;
         }
@@ -222,9 +219,9 @@ namespace GN_Admin.Common_methods
             // ']' in the name is not escaped.
             using (SqlCommand cmd = new SqlCommand("SELECT count(*) as IsExists FROM dbo.sysobjects where id = object_id('[dbo].[" + tableName?.Replace("'", "''") + "]')", CommonInfo.Conn))
             {
-                // On a query error the message is shown and exists stays 0, so the method returns
-                // false instead of throwing.
-                try { exists = (int)cmd.ExecuteScalar(); } catch (Exception ex) { MessageBox.Show(ex.Message); }
+                // On a query error the message is shown and the error is passed on, so a failed
+                // query is not taken for a missing table.
+                try { exists = (int)cmd.ExecuteScalar(); } catch (Exception ex) { MessageBox.Show(ex.Message); throw; }
             }
             if (exists == 1) { return true; } else { return false; }
         }

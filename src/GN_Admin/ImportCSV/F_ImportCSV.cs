@@ -85,8 +85,7 @@ namespace GN_Admin.ImportCSV
             using (var reader = FileTools.ReadWithEncoding(file, encoding))
                 text = reader.ReadToEnd();
             string lineSeparator = text.Contains("\r\n") ? "\r\n" : "\n";
-            // ConvertToLineBreak keeps only rows that end with the line separator.
-            FileTools.WriteWithEncocding(work, text.EndsWith(lineSeparator) ? text : text + lineSeparator, encoding);
+            FileTools.WriteWithEncocding(work, text, encoding);
             CSVParser.ConvertToLineBreak(work, encoding, lineSeparator);
             var (path, endsWithSeparator) = CSVParser.ReadCSVFile(work, encoding, separator, CHB_header.Checked, Value(TB_defaultName, DefaultNameHint, "Kolumna"));
             CSVParser.FixIncorrectLineBreaks(path, encoding, separator);

@@ -24,10 +24,10 @@ namespace GN_Admin.ImportCSV.Methods
             {
                 sr.DiscardBufferedData();
                 sr.BaseStream.Seek(0, SeekOrigin.Begin);
-                // Split drops only the separator, so Take(..^1) discards the last piece, which is
-                // empty when the file ends with lineSeparator. If the file has no trailing
-                // separator, that last row is lost.
-                string[] lines = sr.ReadToEnd().Split(new string[] { lineSeparator }, StringSplitOptions.None).Take(..^1).ToArray();
+                // Split drops only the separator, so the last piece is empty when the file ends with
+                // lineSeparator; only then is it discarded, so a last row without one is kept.
+                string[] lines = sr.ReadToEnd().Split(new string[] { lineSeparator }, StringSplitOptions.None);
+                lines = lines.Take(lines[^1] == "" ? ..^1 : ..).ToArray();
                 foreach (string i in lines)
                 {
                     // Each row is rebuilt with Environment.NewLine, so the file's original
@@ -124,9 +124,9 @@ namespace GN_Admin.ImportCSV.Methods
                 string? line;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    // A row belongs to the previous one while its separator count differs from the
-                    // header's; following lines are appended until the count matches.
-                    while (line.NumberOfOccurences(columnSeparator, true) != numberOfColumns && line != null)
+                    // A row is continued on the next lines while it has fewer separators than the
+                    // header; following lines are appended until the count is reached.
+                    while (line.NumberOfOccurences(columnSeparator, true) < numberOfColumns && line != null)
                     {
                         string lineOneBelow = sr.ReadLine();
                         // Tabs and line breaks are stripped only from the accumulated part; the
