@@ -148,7 +148,7 @@ namespace TorsaTec
 
         void FilterIt()
         {
-            F_FilterBuilderForm filterf = new F_FilterBuilderForm(
+            using F_FilterBuilderForm filterf = new F_FilterBuilderForm(
                 FilterDefinition.Builder()
                 .AddString("Login", "Login")
                 .AddString("Nazwa", "Nazwa")
@@ -199,7 +199,7 @@ namespace TorsaTec
 
             if (Parametry.accelHash.ContainsKey(keyData))
             {
-                switch ((Accelerators)Parametry.accelHash[e.KeyData])
+                switch ((Accelerators)Parametry.accelHash[keyData])
                 {
                     case Accelerators.Exit:
                         this.Close();

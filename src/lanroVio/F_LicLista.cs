@@ -363,11 +363,9 @@ namespace lanroVio
             e.Handled = false;
             AcceleratorKey keyComb = new AcceleratorKey(e.KeyData);
 
-            // The lookup checks the AcceleratorKey wrapper but indexes by the raw KeyData, so the
-            // two must hash to the same key in accelHash.
             if (Parametry.accelHash.ContainsKey(keyComb))
             {
-                Accelerators acc = (Accelerators)Parametry.accelHash[e.KeyData];
+                Accelerators acc = (Accelerators)Parametry.accelHash[keyComb];
                 switch (acc)
                 {
                     case Accelerators.Exit:
