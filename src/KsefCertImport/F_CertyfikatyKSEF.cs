@@ -156,7 +156,7 @@ namespace KsefCertImport
             // to no action here.
             if (Parametry.accelHash.ContainsKey(ak))
             {
-                Accelerators? accelerators = (Accelerators?)Parametry.accelHash[e.KeyData];
+                Accelerators? accelerators = (Accelerators?)Parametry.accelHash[ak];
                 if (accelerators != null)
                 {
                     switch (accelerators)
@@ -236,6 +236,11 @@ namespace KsefCertImport
 
         private void systemAssign_Click(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(passwordText.Text))
+            {
+                MsgBox.Show("Należy podać hasło do certyfikatu.", "Brak hasła", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             var cert = SelectCertificateFromStore();
             AssignCertUser(cert);
         }
@@ -333,13 +338,14 @@ namespace KsefCertImport
         }
 
         /// <summary>
-        /// Reads the password before any dialog opens, so an empty password box throws
-        /// InvalidOperationException here and no file is picked. withPrivateKey false skips the key
-        /// search, so the result may have no private key.
+        /// Reads the password before any dialog opens, so when the key is wanted an empty password
+        /// box throws InvalidOperationException here and no file is picked. withPrivateKey false
+        /// takes the box as it is, empty too, and skips the key search, so the result may have no
+        /// private key.
         /// </summary>
         private X509Certificate2? SelectCertificateFromFile(bool withPrivateKey = true)
         {
-            string password = GetPassword();
+            string password = withPrivateKey ? GetPassword() : passwordText.Text;
 
             if (openCertDialog.ShowDialog() != DialogResult.OK)
                 return null;
@@ -352,10 +358,10 @@ namespace KsefCertImport
             catch (System.Security.Cryptography.CryptographicException)
             {
                 // Plik ma szyfrowanie hasłem (np. AES-256) - zakładamy format PFX/PKCS#12
-                // Używamy X509KeyStorageFlags.Exportable zamiast PersistKeySet - nie wymagamy prawdziwej persystencji klucza
+                // Klucz jest zapisywany trwale (PersistKeySet), aby certyfikat dodany potem do magazynu systemu miał swój klucz prywatny
                 try
                 {
-                    cert = X509CertificateLoader.LoadPkcs12FromFile(openCertDialog.FileName, password, X509KeyStorageFlags.Exportable);
+                    cert = X509CertificateLoader.LoadPkcs12FromFile(openCertDialog.FileName, password, X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet);
                 }
                 catch (Exception ex)
                 {

@@ -29,11 +29,14 @@ namespace GN_Admin.Tests
                 When(() => GridRows(window).Count == 2, () =>
                 {
                     SelectUser(window, "JAN");
-                    Type(window, "passwordText", "test");
                     Click(window, "fileThumbAssign");
                 }),
                 When(() => FileDialog() != null, () => AnswerFileDialog(DataFile("offline.cer"))),
-                When(() => FileDialog() == null && db.Scalar("SELECT KsefOfflineThumb FROM toolSysUzytkownicy WHERE Login='JAN'") is string, () => Click(window, "fileThumbAssign")),
+                When(() => FileDialog() == null && db.Scalar("SELECT KsefOfflineThumb FROM toolSysUzytkownicy WHERE Login='JAN'") is string, () =>
+                {
+                    Type(window, "passwordText", "test");
+                    Click(window, "fileThumbAssign");
+                }),
                 When(() => FileDialog() != null, () => AnswerFileDialog(DataFile("login.pfx"))),
                 When(() => FileDialog() == null && db.Scalar("SELECT KsefLoginThumb FROM toolSysUzytkownicy WHERE Login='JAN'") is string, () => window.Close()));
             var row = db.Table("SELECT Login, KsefLoginThumb, KsefOfflineThumb FROM toolSysUzytkownicy ORDER BY Login").Rows;
