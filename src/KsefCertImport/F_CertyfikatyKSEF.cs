@@ -88,7 +88,7 @@ namespace KsefCertImport
         private void FilterIt()
         {
 
-            var current = new F_FilterBuilderForm(FilterDefinition.Builder()
+            using var current = new F_FilterBuilderForm(FilterDefinition.Builder()
                                         .AddString("Login", "Login")
                                         .AddString("Nazwa", "Nazwa"))
             {
