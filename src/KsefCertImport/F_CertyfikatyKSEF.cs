@@ -88,17 +88,16 @@ namespace KsefCertImport
         private void FilterIt()
         {
 
-            using var current = new F_FilterBuilderForm(FilterDefinition.Builder()
+            using var filter = new F_FilterBuilderForm(FilterDefinition.Builder()
                                         .AddString("Login", "Login")
                                         .AddString("Nazwa", "Nazwa"))
             {
                 DefaultField = "Login"
             };
-            current.Location = new System.Drawing.Point(this.Location.X + 20, this.Location.Y + 20);
-            F_FilterBuilderForm _filter = current;
-            _filter.ShowDialog();
+            filter.Location = new System.Drawing.Point(this.Location.X + 20, this.Location.Y + 20);
+            filter.ShowDialog();
             // The filter applies to the rows already loaded, not to the SQL query.
-            bs.Filter = _filter.GetFiter();
+            bs.Filter = filter.GetFiter();
         }
         #endregion
         #region Odśwież
@@ -324,10 +323,10 @@ namespace KsefCertImport
 
             try
             {
-                using (X509Store cs = new X509Store(StoreName.My))
+                using (X509Store store = new X509Store(StoreName.My))
                 {
-                    cs.Open(OpenFlags.ReadWrite);
-                    cs.Add(cert);
+                    store.Open(OpenFlags.ReadWrite);
+                    store.Add(cert);
                     MessageBox.Show("Certyfikat został pomyślnie zaimportowany do systemu.", "Import certyfikatu do systemu");
                 }
             }
