@@ -38,12 +38,12 @@ public partial class F_CharacterLength : Form
         if (e.RowIndex == -1)
             return;
 
-        var x = DGV_missingCells.CurrentCell.RowIndex;
-        var rowValue = DGV_missingCells.Rows[x].Cells[0].Value?.ToString();
-        var columnValue = DGV_missingCells.Rows[x].Cells[1].Value?.ToString();
+        var rowIndex = DGV_missingCells.CurrentCell.RowIndex;
+        var columnValue = DGV_missingCells.Rows[rowIndex].Cells[0].Value?.ToString();
+        var rowValue = DGV_missingCells.Rows[rowIndex].Cells[1].Value?.ToString();
 
         // wychodzenie jeśli nie znaleziono odpowiadającej kolumny
-        if (columnValue == "Nie znaleziono odpowiadającej kolumny")
+        if (rowValue == F_ImportCSV.MissingColumn)
             return;
 
         // szukanie okna importowania i wyciągnięcie jego wskaźnika w celu zrealizowania metody skoku do kordynatu
@@ -54,8 +54,8 @@ public partial class F_CharacterLength : Form
         if (F_ImportCSVPtr == null)
             return;
 
-        // Values go in grid column order: column 0 first, then column 1.
-        List<string> rowCoordinate = [rowValue!, columnValue!];
+        // Values go in grid column order: the column first, then the row.
+        List<string> rowCoordinate = [columnValue!, rowValue!];
         F_ImportCSVPtr.JumpToRow(rowCoordinate);
     }
 }
