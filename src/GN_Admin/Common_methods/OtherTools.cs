@@ -16,8 +16,7 @@ namespace GN_Admin.Common_methods
         /// </summary>
         public static Tuple<bool, string> PickAndReadFile(string WindowTitle, string InitialDirectory, string FileFilter)
         {
-            var readFile = ReadFile(MenuDialog(WindowTitle, InitialDirectory, FileFilter));
-            return Tuple.Create(readFile.Item1, readFile.Item2);
+            return ReadFile(MenuDialog(WindowTitle, InitialDirectory, FileFilter));
         }
         public static string MenuDialog(string WindowTitle, string InitialDirectory, string FileFilter)
         {
@@ -121,7 +120,6 @@ namespace GN_Admin.Common_methods
         {
             using (SqlCommand cmd = new SqlCommand(query, CommonInfo.Conn))
             {
-                BindingSource bindingSource = new BindingSource();
                 DataTable dt = new DataTable();
                 SqlDataAdapter sda = new SqlDataAdapter(cmd);
                 sda.MissingSchemaAction = MissingSchemaAction.AddWithKey;
@@ -138,7 +136,6 @@ namespace GN_Admin.Common_methods
             List<String> ListToReturn = new List<String>();
             using (SqlCommand cmd = new SqlCommand(query, CommonInfo.Conn))
             {
-                BindingSource bindingSource = new BindingSource();
                 DataTable dt = new DataTable();
                 SqlDataAdapter sda = new SqlDataAdapter(cmd);
                 sda.MissingSchemaAction = MissingSchemaAction.AddWithKey;

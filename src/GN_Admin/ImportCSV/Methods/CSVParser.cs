@@ -67,9 +67,9 @@ namespace GN_Admin.ImportCSV.Methods
                     {
                         headers += $"{defaultColumnName} {i + 1}{columnSeparator}";
                     }
-                    // Disposing sr2 disposes sr too, so sr is not read again after this block; the
+                    // sr is disposed at the end of this block, so it is not read again after it; the
                     // content was captured earlier.
-                    using (StreamReader sr2 = sr)
+                    using (sr)
                     {
                         string? line;
                         while ((line = sr.ReadLine()) != null)
